@@ -215,7 +215,7 @@ public class GateScript : MonoBehaviour {
             if (this.direction == 1)
                 randomX = UnityEngine.Random.Range (startPoint + sizeGateWidth + orbWidth, endPoint - sizeGateWidth - orbWidth);
             else
-                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - sizeGateWidth - orbWidth), endPoint - (sizeGateWidth + orbWidth));
+                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - sizeGateWidth - orbWidth), startPoint - (sizeGateWidth + orbWidth));
 
             Vector3 whereToGenerate = new Vector3 (randomX, randomY, 15);
 
@@ -290,13 +290,13 @@ public class GateScript : MonoBehaviour {
         // questo array serve per avere piu' possibilita' di background per lo stesso colore passato
         Sprite[] backgroundArray = { 
             UnityEngine.Resources.Load <Sprite> (backgrounds [0]), 
-            UnityEngine.Resources.Load <Sprite> (backgrounds [0]) 
+            UnityEngine.Resources.Load <Sprite> (backgrounds [1]) 
         };
 
         List <GameObject> childBackgrounds = getGameObjectChildren (this.backGroundLayer);
         foreach (GameObject child in childBackgrounds) {
             // FloorToInt of a value in [0, 1.4) gives index 0 about 71% of the time and index 1
-            // about 29% of the time. Both entries load backgrounds[0].
+            // about 29% of the time.
             child.GetComponent <SpriteRenderer> ().sprite = backgroundArray [Mathf.FloorToInt (UnityEngine.Random.Range (0, 1.4f))];
         }
     }
