@@ -129,6 +129,7 @@ public class GateScript : MonoBehaviour {
                 GameObject.FindGameObjectWithTag ("ColorBar").GetComponent <ColorBarHandler> ().maxValue = sufficienzaBarra;
                 GameObject.FindGameObjectWithTag ("ColorBar").GetComponent <ColorBarHandler> ().enoughColor = sufficienzaBarra;
             }
+            cambiaBackground();
         
             // Orbs are placed starting from this gate's x. The new gate is placed distanzaGate
             // tiles away, so orbs and gate use different units of distance.
