@@ -50,7 +50,7 @@ class Program {
 		GameObject prossimo = figli.First (figlio => figlio.name == "Cloned_gate");
 		Console.WriteLine ("   next gate at (" + prossimo.transform.position.x + ", " + prossimo.transform.position.y + "), sprite " + prossimo.GetComponent<SpriteRenderer> ().sprite.name);
 		foreach (bool buono in new [] { true, false }) {
-			List<GameObject> orbs = figli.Where (figlio => figlio.GetComponent<OrbScript> () != null && figlio.GetComponent<OrbScript> ().buono == buono).ToList ();
+			List<GameObject> orbs = mondo.Orbs (buono);
 			Console.WriteLine ("   " + (buono ? "good" : "enemy") + " orbs: " + orbs.Count
 				+ (orbs.Count == 0 ? "" : ", sprite " + orbs [0].GetComponent<SpriteRenderer> ().sprite.name + ", x from " + orbs.Min (o => o.transform.position.x) + " to " + orbs.Max (o => o.transform.position.x)));
 		}

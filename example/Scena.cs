@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +16,13 @@ public class Scena {
 		public GameObject middleground;
 		public GameObject gate;
 		public GameObject avvio;
+
+		/// <summary>
+		/// The good or the enemy orbs that the gates have spawned in this world.
+		/// </summary>
+		public List<GameObject> Orbs (bool buono) {
+			return GateScript.getGameObjectChildren (middleground).Where (figlio => figlio.GetComponent<OrbScript> () != null && figlio.GetComponent<OrbScript> ().buono == buono).ToList ();
+		}
 	}
 
 	public GameObject pallina;

@@ -42,9 +42,9 @@ public class GateTests {
 		Assert.Equal (gate.x + 50 * 27, nuovo.transform.position.x, 3);
 		Assert.Equal (gate.y, nuovo.transform.position.y);
 		Assert.Equal (colori.getCurrentSpriteGate (), nuovo.GetComponent<SpriteRenderer> ().sprite.name);
-		List<GameObject> buoni = Partita.Orbs (scena.caldo, true);
+		List<GameObject> buoni = scena.caldo.Orbs (true);
 		Assert.InRange (buoni.Count, 3, 6);
-		Assert.Empty (Partita.Orbs (scena.caldo, false));
+		Assert.Empty (scena.caldo.Orbs (false));
 		foreach (GameObject orb in buoni) {
 			Assert.Equal (colori.getCurrentOrbColor (), orb.GetComponent<SpriteRenderer> ().sprite.name);
 			Assert.Equal (1, orb.GetComponent<OrbScript> ().direction);
@@ -109,7 +109,7 @@ public class GateTests {
 		Assert.Equal (gate - 50 * 27, nuovo.transform.position.x, 3);
 		Assert.Equal (blu.getCurrentSpriteGate (), nuovo.GetComponent<SpriteRenderer> ().sprite.name);
 
-		List<GameObject> buoni = Partita.Orbs (scena.freddo, true), cattivi = Partita.Orbs (scena.freddo, false);
+		List<GameObject> buoni = scena.freddo.Orbs (true), cattivi = scena.freddo.Orbs (false);
 		Assert.InRange (buoni.Count, 10, 20);
 		Assert.Equal (10, cattivi.Count);
 		Assert.All (buoni, orb => Assert.Equal (blu.getCurrentOrbColor (), orb.GetComponent<SpriteRenderer> ().sprite.name));

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -41,9 +39,5 @@ static class Partita {
 		GUI.click = new Vector2 (x, y);
 		Engine.Frame ();
 		GUI.click = null;
-	}
-
-	public static List<GameObject> Orbs (Scena.Mondo mondo, bool buono) {
-		return GateScript.getGameObjectChildren (mondo.middleground).Where (figlio => figlio.GetComponent<OrbScript> () != null && figlio.GetComponent<OrbScript> ().buono == buono).ToList ();
 	}
 }
