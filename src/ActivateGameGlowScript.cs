@@ -48,7 +48,7 @@ public class ActivateGameGlowScript : MonoBehaviour {
 			pallinaDaFermare.GetComponent<PallinaScript>().enabled=true;
 			pallinaDaFermare.GetComponent<PallinaScript>().direction=gravityScale;
 
-			(pallinaDaFermare.transform.rigidbody2D.gravityScale)=gravityScale*gravitaGiusta;
+			pallinaDaFermare.rigidbody2D.gravityScale=gravityScale*gravitaGiusta;
 
 			backgroundDaMuovere.GetComponent<MoveScript>().enabled=true;
 			backgroundDaMuovere.GetComponent<MoveScript>().direction=new Vector2(direction,0);

@@ -19,6 +19,6 @@ public class CameraIgnoreRotation : MonoBehaviour {
 	void Update () {
 		// X always tracks the target; Y tracks only while activateYPosition is set, else it stays
 		// where it was.
-		transform.position = new Vector3 (baseTransform.transform.position.x, activateYPosition?baseTransform.transform.position.y:transform.position.y, transform.position.z);
+		transform.position = new Vector3 (baseTransform.position.x, activateYPosition?baseTransform.position.y:transform.position.y, transform.position.z);
 	}
 }
