@@ -75,9 +75,9 @@ public class ColorBarHandler : MonoBehaviour {
 
 	}
 
-	public void updateColorBar(float _currentColor){
+	public void updateColorBar(float _currentValue){
 
-		currentValue = _currentColor;
+		currentValue = _currentValue;
 
 		newColorBarLine.transform.localScale = new Vector3(colorBarSize*(currentValue/maxValue), newColorBarLine.transform.localScale.y, newColorBarLine.transform.localScale.z);
 		// Shifts the new bar left by half the width gap so both bars share a left edge; at 50 of
