@@ -202,10 +202,8 @@ public class GateScript : MonoBehaviour {
             // Orbs are kept one orb width off the vertical band edges and one orb width plus half
             // a gate width off the end points. For example, a 2-unit orb with downValue 23.24 gets
             // y from 25.24 up to upValue minus 2.
-            var size = newOrb.renderer.bounds.size;
-            var orbWidth = size.x;
-            var sizeGate = this.gameObject.renderer.bounds.extents;
-            var sizeGateWidth = sizeGate.x;
+            var orbWidth = newOrb.renderer.bounds.size.x;
+            var halfGateWidth = this.gameObject.renderer.bounds.extents.x;
 
             var randomY = UnityEngine.Random.Range (this.downValue + orbWidth, this.upValue - orbWidth);
 
@@ -214,9 +212,9 @@ public class GateScript : MonoBehaviour {
             // For direction 1 the range ends at endPoint. In the other direction the same span is
             // mirrored to the left of startPoint.
             if (this.direction == 1)
-                randomX = UnityEngine.Random.Range (startPoint + sizeGateWidth + orbWidth, endPoint - sizeGateWidth - orbWidth);
+                randomX = UnityEngine.Random.Range (startPoint + halfGateWidth + orbWidth, endPoint - halfGateWidth - orbWidth);
             else
-                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - sizeGateWidth - orbWidth), startPoint - (sizeGateWidth + orbWidth));
+                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - halfGateWidth - orbWidth), startPoint - (halfGateWidth + orbWidth));
 
             Vector3 whereToGenerate = new Vector3 (randomX, randomY, 15);
 
@@ -250,10 +248,8 @@ public class GateScript : MonoBehaviour {
             newOrb.GetComponent<OrbScript>().direction = this.direction;
             newOrb.GetComponent<OrbScript>().buono = true;
 
-            var size = newOrb.renderer.bounds.size;
-            var orbWidth = size.x;
-            var sizeGate = this.gameObject.renderer.bounds.extents;
-            var sizeGateWidth = sizeGate.x;
+            var orbWidth = newOrb.renderer.bounds.size.x;
+            var halfGateWidth = this.gameObject.renderer.bounds.extents.x;
             var randomX = 0f;
 
             //they have to spawn from start to end
@@ -261,10 +257,10 @@ public class GateScript : MonoBehaviour {
 
             // Good orbs fill the same spread as enemy orbs, taken from startPoint alone.
             if (this.direction == 1)
-                randomX = UnityEngine.Random.Range (startPoint + sizeGateWidth + orbWidth, startPoint + distanzaGateOrb - sizeGateWidth - orbWidth);
+                randomX = UnityEngine.Random.Range (startPoint + halfGateWidth + orbWidth, startPoint + distanzaGateOrb - halfGateWidth - orbWidth);
 
             else
-                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - sizeGateWidth - orbWidth), startPoint - (sizeGateWidth + orbWidth));
+                randomX = UnityEngine.Random.Range (startPoint - (distanzaGateOrb - halfGateWidth - orbWidth), startPoint - (halfGateWidth + orbWidth));
 
             Vector3 whereToGenerate = new Vector3 (randomX, randomY, 15);
 
